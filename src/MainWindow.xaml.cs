@@ -6,7 +6,7 @@ using System.Windows;
 
 namespace Updater;
 
-public partial class MainWindow : System.Windows.Window
+public partial class MainWindow : Window
 {
     public MainWindow()
     {
@@ -52,6 +52,6 @@ public partial class MainWindow : System.Windows.Window
         }
 
         // Runs after a successful start and also after the error box is closed.
-        System.Windows.Application.Current.Shutdown();
+        Application.Current.Shutdown();
     }
 }
